@@ -1,0 +1,66 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Result screen for the "main_amerika" level, keyed "highscore2".
+/// </summary>
+public class Dataamerika : MonoBehaviour
+{
+    public static int lives = 3;
+    public Text textHighscore;
+    public Text your;
+    public Dataamerika()
+    {
+    }
+    // Start is called before the first frame update
+    void Start()
+    {
+        textHighscore.text = "Highscore = " + LoadHighScoreamerika().ToString();
+        your.text = "Your score = " + DeteksiSamoah.scoree.ToString();
+    }
+
+    // Load High Score
+    public static int LoadHighScoreamerika()
+    {
+        int retHighScore = 0;
+
+        // A missing key is created as 0, so the first read returns 0.
+        if (! PlayerPrefs.HasKey("highscore2"))
+        {
+            PlayerPrefs.SetInt("highscore2",0);
+        }
+        else
+        {
+            retHighScore = PlayerPrefs.GetInt("highscore2");
+        }
+        return retHighScore;
+    }
+
+    //Save High Score
+    public static void SaveHighScoreamerika(int score)
+    {
+        int newHigScore = 0;
+        // The first call only creates the key, so that score is dropped. After that the maximum is
+        // kept, for example stored 3 and new 9 gives 9.
+        if (! PlayerPrefs.HasKey("highscore2"))
+        {
+            PlayerPrefs.SetInt("highscore2",0);
+        }
+        else
+        {
+            newHigScore = PlayerPrefs.GetInt("highscore2");
+            if (score > newHigScore)
+            {
+                newHigScore = score;
+            }
+            PlayerPrefs.SetInt("highscore2", newHigScore);
+        }
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+}

@@ -1,0 +1,67 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Result screen for the "main_china" level, keyed "highscore4".
+/// </summary>
+public class Datachina : MonoBehaviour
+{
+    public static int lives = 3;
+    public Text textHighscore;
+    public Text your;
+
+    public Datachina()
+    {
+    }
+    // Start is called before the first frame update
+    void Start()
+    {
+        textHighscore.text = "Highscore = " + LoadHighScorechina().ToString();
+        your.text = "Your score = " + DeteksiSamoah.scoree.ToString();
+    }
+
+    // Load High Score
+    public static int LoadHighScorechina()
+    {
+        int retHighScore = 0;
+
+        // A missing key is created as 0, so the first read returns 0.
+        if (! PlayerPrefs.HasKey("highscore4"))
+        {
+            PlayerPrefs.SetInt("highscore4",0);
+        }
+        else
+        {
+            retHighScore = PlayerPrefs.GetInt("highscore4");
+        }
+        return retHighScore;
+    }
+
+    //Save High Score
+    public static void SaveHighScorechina(int score)
+    {
+        int newHigScore = 0;
+        // The first call only creates the key, so that score is dropped. After that the maximum is
+        // kept.
+        if (! PlayerPrefs.HasKey("highscore4"))
+        {
+            PlayerPrefs.SetInt("highscore4",0);
+        }
+        else
+        {
+            newHigScore = PlayerPrefs.GetInt("highscore4");
+            if (score > newHigScore)
+            {
+                newHigScore = score;
+            }
+            PlayerPrefs.SetInt("highscore4", newHigScore);
+        }
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+}

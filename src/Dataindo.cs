@@ -1,0 +1,66 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Result screen for the "main_indo" level, keyed "highscore5".
+/// </summary>
+public class Dataindo : MonoBehaviour
+{
+    public static int lives = 3;
+    public Text textHighscore;
+    public Text your;
+    public Dataindo()
+    {
+    }
+    // Start is called before the first frame update
+    void Start()
+    {
+        textHighscore.text = "Highscore = " + LoadHighScoreindo().ToString();
+        your.text = "Your score = " + DeteksiSamoah.scoree.ToString();
+    }
+
+    // Load High Score
+    public static int LoadHighScoreindo()
+    {
+        int retHighScore = 0;
+
+        // A missing key is created as 0, so the first read returns 0.
+        if (! PlayerPrefs.HasKey("highscore5"))
+        {
+            PlayerPrefs.SetInt("highscore5",0);
+        }
+        else
+        {
+            retHighScore = PlayerPrefs.GetInt("highscore5");
+        }
+        return retHighScore;
+    }
+
+    //Save High Score
+    public static void SaveHighScoreindo(int score)
+    {
+        int newHigScore = 0;
+        // The first call only creates the key, so that score is dropped. After that the maximum is
+        // kept.
+        if (! PlayerPrefs.HasKey("highscore5"))
+        {
+            PlayerPrefs.SetInt("highscore5",0);
+        }
+        else
+        {
+            newHigScore = PlayerPrefs.GetInt("highscore5");
+            if (score > newHigScore)
+            {
+                newHigScore = score;
+            }
+            PlayerPrefs.SetInt("highscore5", newHigScore);
+        }
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+}

@@ -1,0 +1,25 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class TextImporter : MonoBehaviour
+{
+    public TextAsset textFile;
+    public string[] textLines;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        if (textFile != null)
+        {
+            // Splitting on '\n' leaves '\r' on each line for Windows line endings, and a trailing
+            // newline yields an empty last entry.
+            textLines = (textFile.text.Split('\n'));
+        }
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+}

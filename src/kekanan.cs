@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public class kekanan : MonoBehaviour
+{
+    float speed = 3f;
+    public kekanan()
+    {
+    }
+    // Start is called before the first frame update
+    void Start()
+    {
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        // Moves left at 3 units per second. z is reset to 0.
+        float XPosition = speed * Time.deltaTime * -1f + transform.position.x;
+        transform.position = new Vector3(XPosition, transform.position.y);
+    }
+}
