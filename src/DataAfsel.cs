@@ -42,22 +42,18 @@ public class DataAfsel : MonoBehaviour
     public static void SaveHighScoreAfsel(int score)
     {
         int newHigScore = 0;
-        // On the very first save the key is only created, so that first score is not recorded.
-        // Later saves keep the larger of the stored and new values, for example stored 5 and new 7
-        // gives 7.
+        // A missing key is created first; then the larger of the stored and new values is kept, so
+        // the first score counts too.
         if (! PlayerPrefs.HasKey("highscore"))
         {
             PlayerPrefs.SetInt("highscore",0);
         }
-        else
+        newHigScore = PlayerPrefs.GetInt("highscore");
+        if (score > newHigScore)
         {
-            newHigScore = PlayerPrefs.GetInt("highscore");
-            if (score > newHigScore)
-            {
-                newHigScore = score;
-            }
-            PlayerPrefs.SetInt("highscore", newHigScore);
+            newHigScore = score;
         }
+        PlayerPrefs.SetInt("highscore", newHigScore);
         
     }
 

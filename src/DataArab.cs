@@ -41,21 +41,18 @@ public class DataArab : MonoBehaviour
     public static void SaveHighScorearab(int score)
     {
         int newHigScore = 0;
-        // The first call only creates the key, so that score is dropped. After that the maximum is
-        // kept, for example stored 4 and new 2 leaves 4.
+        // A missing key is created first; then the larger of the stored and new values is kept, so
+        // the first score counts too.
         if (! PlayerPrefs.HasKey("highscore3"))
         {
             PlayerPrefs.SetInt("highscore3",0);
         }
-        else
+        newHigScore = PlayerPrefs.GetInt("highscore3");
+        if (score > newHigScore)
         {
-            newHigScore = PlayerPrefs.GetInt("highscore3");
-            if (score > newHigScore)
-            {
-                newHigScore = score;
-            }
-            PlayerPrefs.SetInt("highscore3", newHigScore);
+            newHigScore = score;
         }
+        PlayerPrefs.SetInt("highscore3", newHigScore);
         
     }
 

@@ -41,20 +41,18 @@ public class DataSementara : MonoBehaviour
     public static void SaveHighScore(int score)
     {
         int newHigScore = 0;
-        // The first call only seeds 0. Later calls store the larger of the two values.
+        // A missing key is created first; then the larger of the stored and new values is kept, so
+        // the first score counts too.
         if (! PlayerPrefs.HasKey("highscore"))
         {
             PlayerPrefs.SetInt("highscore",0);
         }
-        else
+        newHigScore = PlayerPrefs.GetInt("highscore");
+        if (score > newHigScore)
         {
-            newHigScore = PlayerPrefs.GetInt("highscore");
-            if (score > newHigScore)
-            {
-                newHigScore = score;
-            }
-            PlayerPrefs.SetInt("highscore", newHigScore);
+            newHigScore = score;
         }
+        PlayerPrefs.SetInt("highscore", newHigScore);
         
     }
 

@@ -40,21 +40,18 @@ public class Dataamerika : MonoBehaviour
     public static void SaveHighScoreamerika(int score)
     {
         int newHigScore = 0;
-        // The first call only creates the key, so that score is dropped. After that the maximum is
-        // kept, for example stored 3 and new 9 gives 9.
+        // A missing key is created first; then the larger of the stored and new values is kept, so
+        // the first score counts too.
         if (! PlayerPrefs.HasKey("highscore2"))
         {
             PlayerPrefs.SetInt("highscore2",0);
         }
-        else
+        newHigScore = PlayerPrefs.GetInt("highscore2");
+        if (score > newHigScore)
         {
-            newHigScore = PlayerPrefs.GetInt("highscore2");
-            if (score > newHigScore)
-            {
-                newHigScore = score;
-            }
-            PlayerPrefs.SetInt("highscore2", newHigScore);
+            newHigScore = score;
         }
+        PlayerPrefs.SetInt("highscore2", newHigScore);
         
     }
 

@@ -41,21 +41,18 @@ public class Datachina : MonoBehaviour
     public static void SaveHighScorechina(int score)
     {
         int newHigScore = 0;
-        // The first call only creates the key, so that score is dropped. After that the maximum is
-        // kept.
+        // A missing key is created first; then the larger of the stored and new values is kept, so
+        // the first score counts too.
         if (! PlayerPrefs.HasKey("highscore4"))
         {
             PlayerPrefs.SetInt("highscore4",0);
         }
-        else
+        newHigScore = PlayerPrefs.GetInt("highscore4");
+        if (score > newHigScore)
         {
-            newHigScore = PlayerPrefs.GetInt("highscore4");
-            if (score > newHigScore)
-            {
-                newHigScore = score;
-            }
-            PlayerPrefs.SetInt("highscore4", newHigScore);
+            newHigScore = score;
         }
+        PlayerPrefs.SetInt("highscore4", newHigScore);
         
     }
 

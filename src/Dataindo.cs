@@ -40,21 +40,18 @@ public class Dataindo : MonoBehaviour
     public static void SaveHighScoreindo(int score)
     {
         int newHigScore = 0;
-        // The first call only creates the key, so that score is dropped. After that the maximum is
-        // kept.
+        // A missing key is created first; then the larger of the stored and new values is kept, so
+        // the first score counts too.
         if (! PlayerPrefs.HasKey("highscore5"))
         {
             PlayerPrefs.SetInt("highscore5",0);
         }
-        else
+        newHigScore = PlayerPrefs.GetInt("highscore5");
+        if (score > newHigScore)
         {
-            newHigScore = PlayerPrefs.GetInt("highscore5");
-            if (score > newHigScore)
-            {
-                newHigScore = score;
-            }
-            PlayerPrefs.SetInt("highscore5", newHigScore);
+            newHigScore = score;
         }
+        PlayerPrefs.SetInt("highscore5", newHigScore);
         
     }
 

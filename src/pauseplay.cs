@@ -29,16 +29,15 @@ public class pauseplay : MonoBehaviour
     }
     public void Onpause()
     {
-        // The first press sets check to true, which keeps the game running. It pauses only on the
-        // second press, then alternates: 1 runs, 2 pauses, 3 runs.
+        // Odd presses pause the game, even presses resume it: 1 pauses, 2 runs, 3 pauses.
         countl += 1;
         if (countl%2 == 1)
         {
-            check = true;
+            check = false;
         }
         else if (countl%2 == 0)
         {
-            check = false;
+            check = true;
         }
 
 
