@@ -102,7 +102,7 @@ public static class Game
     /// <summary>A UI button: calls the public method of that name on the scene's component that has it.</summary>
     static void Click(string method)
     {
-        foreach (var behaviour in Host.Objects.SelectMany(g => g.GetComponents<MonoBehaviour>()))
+        foreach (var behaviour in Host.Components<MonoBehaviour>())
         {
             var target = behaviour.GetType().GetMethod(method, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly, Type.EmptyTypes);
             if (target != null)

@@ -20,20 +20,21 @@ namespace UnityEngine
         /// <summary>The live objects of the active scene.</summary>
         public static List<GameObject> Objects => scene.Where(g => !g.destroyed).ToList();
 
-        static List<MonoBehaviour> Behaviours => Objects.SelectMany(g => g.components).OfType<MonoBehaviour>().ToList();
+        /// <summary>The components of type T on the live objects of the active scene.</summary>
+        public static List<T> Components<T>() => Objects.SelectMany(g => g.components).OfType<T>().ToList();
 
         /// <summary>One frame: due Starts, the host's input, Update, coroutines, triggers, removals, a scene load.</summary>
         public static void Frame(float seconds, Action input = null)
         {
             Time.frameCount++;
             Time.deltaTime = seconds * Time.timeScale;
-            foreach (var behaviour in Behaviours.Where(b => !b.started))
+            foreach (var behaviour in Components<MonoBehaviour>().Where(b => !b.started))
             {
                 behaviour.started = true;
                 Send(behaviour, "Start");
             }
             input?.Invoke();
-            foreach (var behaviour in Behaviours.Where(b => b.started && !b.gameObject.destroyed))
+            foreach (var behaviour in Components<MonoBehaviour>().Where(b => b.started && !b.gameObject.destroyed))
                 Send(behaviour, "Update");
             foreach (var step in routines.Where(r => r.frame < Time.frameCount).ToList())
                 if (routines.Contains(step) && !step.routine.MoveNext())
@@ -58,7 +59,7 @@ namespace UnityEngine
         /// <summary>Each pair of colliders that overlap now and did not before gets OnTriggerEnter2D (3D: OnTriggerEnter) on both.</summary>
         public static void CheckTriggers()
         {
-            var boxes = Objects.SelectMany(g => g.components).OfType<TriggerBox>().ToList();
+            var boxes = Components<TriggerBox>();
             var now = new HashSet<(TriggerBox, TriggerBox)>();
             var entered = new List<(TriggerBox a, TriggerBox b)>();
             for (int i = 0; i < boxes.Count; i++)

@@ -34,8 +34,7 @@ namespace UnityEngine
             return clone;
         }
 
-        public static T FindObjectOfType<T>() where T : Object
-            => Host.Objects.SelectMany(g => g.components).OfType<T>().FirstOrDefault();
+        public static T FindObjectOfType<T>() where T : Object => Host.Components<T>().FirstOrDefault();
     }
 
     public class GameObject : Object
