@@ -45,10 +45,11 @@ namespace UnityEngine
                 Load(pending);
         }
 
-        /// <summary>Replaces the active scene's objects with those the named scene builds.</summary>
+        /// <summary>Destroys the active scene's objects and puts those the named scene builds in their place.</summary>
         public static void Load(string name)
         {
             pending = null;
+            scene.ForEach(g => g.destroyed = true);
             scene.Clear();
             routines.Clear();
             touching.Clear();

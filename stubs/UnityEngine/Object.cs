@@ -10,6 +10,13 @@ namespace UnityEngine
     {
         public virtual string name { get; set; }
 
+        /// <summary>False once the object is destroyed or its scene is unloaded.</summary>
+        internal virtual bool alive => true;
+
+        /// <summary>As in Unity, an object that is no longer alive equals null.</summary>
+        public static bool operator ==(Object a, Object b) => a is null || b is null ? (a ?? b)?.alive != true : ReferenceEquals(a, b);
+        public static bool operator !=(Object a, Object b) => !(a == b);
+
         /// <summary>The object leaves the scene at the end of the frame.</summary>
         public static void Destroy(Object obj)
         {
@@ -44,6 +51,7 @@ namespace UnityEngine
         internal readonly List<Component> components = new List<Component>();
         internal bool destroyed;
         readonly bool prefab;
+        internal override bool alive => !destroyed;
 
         /// <summary>A new object in the active scene, or a prefab kept out of it that never updates nor collides.</summary>
         public GameObject(string name, bool prefab = false)
@@ -77,6 +85,7 @@ namespace UnityEngine
         public Transform transform => gameObject.transform;
         public string tag => gameObject.tag;
         public override string name { get => gameObject.name; set => gameObject.name = value; }
+        internal override bool alive => gameObject.alive;
     }
 
     public class Transform : Component
