@@ -6,7 +6,7 @@ using UnityEngine.UI;
 public class BackgroundMusic : MonoBehaviour
 {
     float volumee;
-    BackgroundMusic instance;
+    static BackgroundMusic instance;
 
     public BackgroundMusic()
     {
