@@ -8,9 +8,6 @@ public class BackgroundMusic : MonoBehaviour
     float volumee;
     static BackgroundMusic instance;
 
-    public BackgroundMusic()
-    {
-    }
     public BackgroundMusic Instance()
         {
 

@@ -4,9 +4,6 @@ using UnityEngine;
 public class BatasAkhir : MonoBehaviour
 {
     // Start is called before the first frame update
-    public BatasAkhir()
-    {
-    }
     void Start()
     {
 

@@ -9,9 +9,6 @@ public class BatasAkhirgame : MonoBehaviour
     public AudioClip audioSalah;
     private AudioSource MediaPlayerSalah;
 
-    public BatasAkhirgame()
-    {
-    }
     // Start is called before the first frame update
     void Start()
     {

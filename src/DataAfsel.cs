@@ -11,9 +11,6 @@ public class DataAfsel : MonoBehaviour
     public Text textHighscore;
     public Text your;
 
-    public DataAfsel()
-    {
-    }
     // Start is called before the first frame update
     void Start()
     {

@@ -9,9 +9,6 @@ public class DataArab : MonoBehaviour
     public static int lives = 3;
     public Text textHighscore;
     public Text your;
-    public DataArab()
-    {
-    }
 
     // Start is called before the first frame update
     void Start()

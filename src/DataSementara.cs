@@ -10,9 +10,6 @@ public class DataSementara : MonoBehaviour
     public static int lives = 3;
     public Text textHighscore;
     public Text your;
-    public DataSementara()
-    {
-    }
     // Start is called before the first frame update
     void Start()
     {

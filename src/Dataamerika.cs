@@ -9,9 +9,6 @@ public class Dataamerika : MonoBehaviour
     public static int lives = 3;
     public Text textHighscore;
     public Text your;
-    public Dataamerika()
-    {
-    }
     // Start is called before the first frame update
     void Start()
     {

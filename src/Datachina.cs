@@ -10,9 +10,6 @@ public class Datachina : MonoBehaviour
     public Text textHighscore;
     public Text your;
 
-    public Datachina()
-    {
-    }
     // Start is called before the first frame update
     void Start()
     {

@@ -20,9 +20,6 @@ public class DeteksiSamoah : MonoBehaviour
 
     public Text textScore;
     public Text textLives;
-    public DeteksiSamoah()
-    {
-    }
     // Start is called before the first frame update
     void Start()
     {

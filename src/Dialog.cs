@@ -11,8 +11,4 @@ public class Dialog
 
     [TextArea(3,10)]
     public string[] kalimatnya; 
-
-    public Dialog()
-    {
-    }
 }

@@ -11,9 +11,6 @@ public class DialogManager : MonoBehaviour
     public Animator animator;
     public Queue<string> kalimatnya;
   
-    public DialogManager()
-    {
-    }
     // Start is called before the first frame update
     void Start()
     {

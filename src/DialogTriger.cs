@@ -3,9 +3,6 @@ using UnityEngine;
 public class DialogTriger : MonoBehaviour
 {
     public Dialog dialog; 
-    public DialogTriger()
-    {
-    }
 
    public void TriggerDialog()
     {

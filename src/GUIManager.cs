@@ -2,9 +2,6 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 public class GUIManager : MonoBehaviour
 {
-    public GUIManager()
-    {
-    }
     // Start is called before the first frame update
     void Start()
     {

@@ -3,9 +3,6 @@ using UnityEngine;
 public class kekanan : MonoBehaviour
 {
     float speed = 3f;
-    public kekanan()
-    {
-    }
     // Start is called before the first frame update
     void Start()
     {

@@ -3,9 +3,6 @@ using UnityEngine;
 public class kekiri : MonoBehaviour
 {
     float speed = 3f;
-    public kekiri()
-    {
-    }
     // Start is called before the first frame update
     void Start()
     {

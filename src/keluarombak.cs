@@ -5,9 +5,6 @@ public class keluarombak : MonoBehaviour
     float timer;
     public GameObject[] obyekSampah;
     public float jeda = 2f;
-    public keluarombak()
-    {
-    }
     // Start is called before the first frame update
     void Start()
     {

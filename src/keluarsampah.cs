@@ -5,9 +5,6 @@ public class keluarsampah: MonoBehaviour
     float timer;
     public GameObject[] obyekSampah;
     public float jeda = 0.8f;
-    public keluarsampah()
-    {
-    }
     // Start is called before the first frame update
     void Start()
     {

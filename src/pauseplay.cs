@@ -4,9 +4,6 @@ public class pauseplay : MonoBehaviour
 {
     private int countl;
     public bool check;
-    public pauseplay()
-    {
-    }
     // Start is called before the first frame update
     void Start()
     {
